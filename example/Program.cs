@@ -81,14 +81,14 @@ public static class Program
             var contacts = new List<(GameObject, GameObject)>();
             foreach (var word in line.Split(' ', StringSplitOptions.RemoveEmptyEntries))
             {
-                var pair = word.Split('+');
+                var pair = word.Split('+').Select(GameObject.Find).ToArray();
                 if (Enum.GetNames<KeyCode>().Contains(word))
                 {
                     keys.Add(Enum.Parse<KeyCode>(word));
                 }
-                else if (pair.Length == 2 && GameObject.Find(pair[0]) != null && GameObject.Find(pair[1]) != null)
+                else if (pair.Length == 2 && pair.All(o => o != null))
                 {
-                    contacts.Add((GameObject.Find(pair[0]), GameObject.Find(pair[1])));
+                    contacts.Add((pair[0], pair[1]));
                 }
                 else
                 {
