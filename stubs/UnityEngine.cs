@@ -217,15 +217,17 @@ namespace UnityEngine
             {
                 return false;
             }
-            foreach (var m in a.components.OfType<MonoBehaviour>().ToList())
-            {
-                Call(m, "OnCollisionEnter", new Collision(b));
-            }
-            foreach (var m in b.components.OfType<MonoBehaviour>().ToList())
-            {
-                Call(m, "OnCollisionEnter", new Collision(a));
-            }
+            Tell(a, b);
+            Tell(b, a);
             return true;
+        }
+
+        static void Tell(GameObject g, GameObject other)
+        {
+            foreach (var m in g.components.OfType<MonoBehaviour>())
+            {
+                Call(m, "OnCollisionEnter", new Collision(other));
+            }
         }
 
         static void Call(MonoBehaviour b, string method, params object[] args)
