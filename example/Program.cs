@@ -29,7 +29,6 @@ public static class Program
         new GameObject("Metamorf").AddComponent<Metamorf>();
         var l = Form<MovimentL>("AguaL", "Player");
         l.JumpForce = 500;
-        l.transform.right = new Vector3(-1, 0, 0);
         l.transform.forward = new Vector3(0, -1, 0);
         var s = Form<MovimentS>("AguaS", "PlayerS");
         var g = Form<MovimentG>("AguaG", "Untagged");

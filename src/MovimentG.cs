@@ -18,8 +18,8 @@ public class MovimentG : MonoBehaviour
         rb = GetComponent<Rigidbody>();
     }
 
-    // Update is called once per frame
-    void Update()
+    // FixedUpdate is called once per physics step
+    void FixedUpdate()
     {
         if(Input.GetKey(KeyCode.A)){
             rb.AddForce(transform.right * -velocidade, ForceMode.Acceleration); 

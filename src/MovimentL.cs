@@ -21,11 +21,11 @@ public class MovimentL : MonoBehaviour
     void FixedUpdate()
     {
         if(Input.GetKey(KeyCode.A)){
-            rb.AddForce(transform.right * velocidade, ForceMode.Force); 
+            rb.AddForce(transform.right * -velocidade, ForceMode.Acceleration); 
         }
 
         if(Input.GetKey(KeyCode.D)){
-            rb.AddForce(transform.right * -velocidade, ForceMode.Acceleration); 
+            rb.AddForce(transform.right * velocidade, ForceMode.Acceleration); 
         }
     }
 

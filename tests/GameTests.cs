@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -66,17 +65,21 @@ public class GameTests
     }
 
     [Fact]
-    public void DMovesEachFormTowardsPlusXAndATowardsMinusX()
+    public void DMovesEachFormTowardsPlusXAndATowardsMinusXAsFast()
     {
         foreach (var (keys, form) in Forms)
         {
-            foreach (var (key, sign) in new[] { (D, 1), (A, -1) })
+            var x = new float[2];
+            foreach (var (key, i) in new[] { (D, 0), (A, 1) })
             {
                 Gameplay(keys);
+                GameObject.Find(form).GetComponent<Rigidbody>().mass = 2;
                 Keys(key);
                 Keys(key);
-                Assert.Equal(sign, Math.Sign(At(form).x));
+                x[i] = At(form).x;
             }
+            Assert.True(x[0] > 0);
+            Assert.Equal(-x[0], x[1]);
         }
     }
 
