@@ -17,7 +17,7 @@ public class MovimentL : MonoBehaviour
 
     }
 
-    // Update is called once per frame
+    // FixedUpdate is called once per physics step
     void FixedUpdate()
     {
         if(Input.GetKey(KeyCode.A)){

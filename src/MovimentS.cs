@@ -13,7 +13,7 @@ public class MovimentS : MonoBehaviour
         rb = GetComponent<Rigidbody>();
     }
 
-    // Update is called once per frame
+    // FixedUpdate is called once per physics step
     void FixedUpdate()
     {
         if(Input.GetKey(KeyCode.A)){
